@@ -20,6 +20,7 @@ public class PlayerMove : MonoBehaviour {
     private float CurRotateAngle;
 
     private bool CanControl = true;
+    private bool Finished;
 
 	void Start () {
         SpeedUp = MinSpeedUp;
@@ -60,7 +61,7 @@ public class PlayerMove : MonoBehaviour {
             player.transform.Rotate(new Vector3(0, Horiz * Time.deltaTime * RotateAccel, 0));
        }
 
-       if (Time.timeScale == 0) { CanControl = false; } else { CanControl = true; }
+       if (Time.timeScale == 0 || Finished) { CanControl = false; } else { CanControl = true; }
    }
 
     void SpeedUpFunc()
@@ -99,6 +100,7 @@ public class PlayerMove : MonoBehaviour {
         if (col.name == "Finish")
         {
             CanControl = false;
+            Finished = true;
         }
     }
 

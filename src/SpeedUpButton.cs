@@ -27,5 +27,6 @@ public class SpeedUpButton : MonoBehaviour {
             isPressed = true;
         }
         else { isPressed = false; }
+        Player.SendMessage(isPressed ? "SpeedUpFunc" : "SpeedDownFunc");
 	}
 }
