@@ -1,10 +1,8 @@
-// The start: plays the engine's part for one short level built out of the game's own components,
-// sets what the device would report, plays frames and prints what the game did.
+// The start: plays the engine's part for a short level of the game's own components and prints what the game did.
 using System;
 using System.Linq;
 using UnityEngine;
 
-// Prints the triggers that the player's body is told of.
 class Reporter : MonoBehaviour {
     void OnTriggerEnter (Collider other) {
         Console.WriteLine("{0:F2}s  enters {1} at z {2:F1}, speed {3:F1}", Time.timeSinceLevelLoad, other.name, transform.position.z, rigidbody.velocity.magnitude);

@@ -49,7 +49,7 @@ public class CameraCollisions : MonoBehaviour {
             }
         }
 
-        Direction = transform.position + Vector3.left;
+        Direction = transform.position + Vector3.left - target.position;
         if (Physics.Raycast(target.position, Direction, out hit, distance + 2))
         {
             distanceOffset = CurrentDistance - hit.distance + 0.3f;
@@ -65,7 +65,7 @@ public class CameraCollisions : MonoBehaviour {
                     StartLocalPosition, Step);
             }
         }
-        Direction = transform.position + Vector3.right;
+        Direction = transform.position + Vector3.right - target.position;
         if (Physics.Raycast(target.position, Direction, out hit, distance + 2))
         {
             distanceOffset = CurrentDistance - hit.distance + 0.3f;

@@ -57,7 +57,7 @@ public class PlayerMove : MonoBehaviour {
             PlayerModel.localRotation = Quaternion.AngleAxis(Angle, Vector3.up);
             // Turning brakes in proportion to tilt: full tilt removes 1/RotationMovementSlowdown
             // of the push, a sixth by default.
-            player.rigidbody.AddRelativeForce(-ConstForce * SpeedUp * Mathf.Abs(Horiz)/ RotationMovementSlowdown);
+            player.rigidbody.AddRelativeForce(-ConstForce * SpeedUp * Mathf.Abs(Horiz)/ RotationMovementSlowdown * Time.deltaTime / Time.fixedDeltaTime);
             player.transform.Rotate(new Vector3(0, Horiz * Time.deltaTime * RotateAccel, 0));
        }
 

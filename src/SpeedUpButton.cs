@@ -16,7 +16,7 @@ public class SpeedUpButton : MonoBehaviour {
         Rect buttonRect = new Rect(Interface.FullScreen.width - Interface.defaultButtonSizeX* 2.25f,
             Interface.FullScreen.height - Interface.defaultButtonSizeY * 2f,
             Interface.defaultButtonSizeX + Interface.defaultButtonSizeX * 0.5f,
-            Interface.defaultButtonSizeY + Interface.defaultButtonSizeX * 0.5f);
+            Interface.defaultButtonSizeY + Interface.defaultButtonSizeY * 0.5f);
         button.ControlRect = buttonRect;
     }
 

@@ -55,6 +55,7 @@ public class SplineMove : MonoBehaviour {
                 // Spheres are parked far away until the preview places them.
                 spheres[i] = (GameObject)Instantiate(spherePrefab, new Vector3(-9999, -9999, -9999), Quaternion.identity);
             }
+            ShowPreview();
         }
 
         if(target != null)
@@ -133,11 +134,15 @@ public class SplineMove : MonoBehaviour {
             }
         }
         isPreviewEnabled = true;
+        for (int i = 0; i < spheres.Length; i++)
+        {
+            spheres[i].transform.position = curve.GetPoint(i * 0.1f / (spheres.Length / 10f));
+        }
     }
     public void HidePreview()
     {
         isPreviewEnabled = false;
-        for (int i = 0; i < spheres.Length; i++)
+        for (int i = 0; spheres != null && i < spheres.Length; i++)
         {
             spheres[i].transform.position = new Vector3(-9999, -9999, -9999);
         }

@@ -5,10 +5,10 @@ using Xunit;
 public class RideTests : Scene {
     Rigidbody body;
 
-    // What one 0.02 s frame adds to the speed along z.
-    float Gain () {
+    // What 0.02 s in the given number of frames adds to the speed along z.
+    float Gain (int frames = 1) {
         float before = body.velocity.z;
-        Engine.Frame(0.02f);
+        for (int i = 0; i < frames; i++) Engine.Frame(0.02f / frames);
         return body.velocity.z - before;
     }
 
@@ -56,12 +56,15 @@ public class RideTests : Scene {
 
         Input.acceleration = new Vector3(0.5f, 0, 0);
         Play(1);
-        Assert.True(Gain() < top);
+        float braked = Gain();
+        Assert.True(braked < top);
+        Gain(2);
+        Assert.Equal(braked, Gain(2), 3);
         Assert.Equal(30, move.PlayerModel.localRotation.eulerAngles.y, 2);
         float heading = body.transform.rotation.eulerAngles.y;
         Assert.True(heading > 2);
 
-        Box("Finish", body.transform.position.z + 0.5f, true);
+        Box("Finish", body.transform.position.z + 1, true);
         Play(0.5f);
         Assert.Equal(heading, body.transform.rotation.eulerAngles.y, 3);
     }
@@ -73,7 +76,7 @@ public class RideTests : Scene {
         SpeedUpButton speedUp = button.gameObject.AddComponent<SpeedUpButton>();
         speedUp.Player = body.transform;
         Engine.Frame(0.02f);
-        Assert.Equal(new Rect(575, 320, 150, 130), button.ControlRect);
+        Assert.Equal(new Rect(575, 320, 150, 120), button.ControlRect);
 
         Input.mousePosition = new Vector3(650, 100, 0);
         Input.mouseButtons[0] = true;

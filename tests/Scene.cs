@@ -1,4 +1,4 @@
-// Small scenes of the game's components, built with the engine stand-in as the example builds its level.
+// Small scenes of the game's components, built with the engine stand-in as the example does.
 using System.Linq;
 using UnityEngine;
 using Xunit;

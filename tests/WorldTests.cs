@@ -2,7 +2,6 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The level's moving, animated and drawn parts.
 public class WorldTests : Scene {
     [Fact]
     public void MenuAnimationPlaysOnTheFirstFrameThenEveryFiveSeconds () {
@@ -25,16 +24,16 @@ public class WorldTests : Scene {
 
     [Fact]
     public void CameraMovesInBehindGeometryAndEasesBackWhenClear () {
-        CameraCollisions cam = Add<CameraCollisions>("Camera", -5);
-        cam.target = Make("Player").transform;
+        CameraCollisions cam = Add<CameraCollisions>("Camera", 5);
+        cam.target = Make("Player", 10).transform;
         cam.distance = 20;
-        GameObject wall = Box("Wall", -3, false);
+        GameObject wall = Box("Wall", 7, false);
         Engine.Frame(0.02f);
-        Assert.Equal(-5.62f, cam.transform.position.z, 3);
+        Assert.Equal(4.38f, cam.transform.position.z, 3);
 
         wall.SetActive(false);
         Play(2);
-        Assert.True(cam.transform.position == new Vector3(0, 0, -6));
+        Assert.True(cam.transform.position == new Vector3(0, 0, 4));
     }
 
     [Fact]
@@ -90,7 +89,7 @@ public class WorldTests : Scene {
     }
 
     [Fact]
-    public void JumpPreviewLaysSpheresAlongTheCurveWhenTheTargetMovesAndHides () {
+    public void JumpPreviewLaysSpheresAlongTheCurveWhenShownAndTheTargetMovesAndHides () {
         GameObject sphere = Engine.Prefab("Sphere");
         sphere.tag = "Sphere";
         Transform target = Make("Target", 10).transform;
@@ -99,11 +98,13 @@ public class WorldTests : Scene {
         spline.SpheresCount = 10;
         spline.spherePrefab = sphere;
         Engine.Frame(0.02f);
+        spline.HidePreview();
         spline.ShowPreview();
-        target.position = new Vector3(0, 0, 20);
-        Engine.Frame(0.02f);
         GameObject[] spheres = GameObject.FindGameObjectsWithTag("Sphere");
         Assert.Equal(10, spheres.Length);
+        Assert.True(spheres[5].transform.position == new Vector3(0, 2.5f, 5));
+        target.position = new Vector3(0, 0, 20);
+        Engine.Frame(0.02f);
         Assert.True(spheres[5].transform.position == new Vector3(0, 5, 10));
 
         spline.HidePreview();

@@ -145,6 +145,7 @@ public class Transform : Component
 public static class Engine
 {
     internal static List<GameObject> objects = new List<GameObject>(), destroyed = new List<GameObject>();
+    static float fixedTime;
 
     // A prefab: a GameObject kept out of the scene until it is instantiated.
     public static GameObject Prefab(string name) => new GameObject(name, true);
@@ -153,7 +154,7 @@ public static class Engine
     {
         objects.Clear();
         Time.timeScale = 1;
-        Time.timeSinceLevelLoad = 0;
+        Time.timeSinceLevelLoad = fixedTime = 0;
         Application.isEditor = false;
         Input.acceleration = Input.mousePosition = Vector3.zero;
         Input.axes.Clear();
@@ -170,8 +171,12 @@ public static class Engine
             b.started = true;
             Send(b, "Start", null);
         }
-        Each("FixedUpdate");
-        Physics.Step();
+        // Each fixed step that the frame's time completes.
+        for (fixedTime += Time.deltaTime; fixedTime >= Time.fixedDeltaTime; fixedTime -= Time.fixedDeltaTime)
+        {
+            Each("FixedUpdate");
+            Physics.Step();
+        }
         Each("Update");
         GUI.drawn.Clear();
         Each("OnGUI");

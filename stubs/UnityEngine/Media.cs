@@ -77,7 +77,7 @@ public class Texture2D : Texture
     public void SetPixel(int x, int y, Color color) { pixels[y * width + x] = color; }
     public Color GetPixel(int x, int y) => pixels[y * width + x];
 
-    public void Apply() { } // nothing to upload: the pixels are read where they are
+    public void Apply() { }
 }
 
 public static class GUI
@@ -112,7 +112,7 @@ public static class Input
 
 public static class Time
 {
-    public static float deltaTime, timeSinceLevelLoad, timeScale = 1;
+    public static float deltaTime, timeSinceLevelLoad, timeScale = 1, fixedDeltaTime = 0.02f;
 }
 
 public static class Screen

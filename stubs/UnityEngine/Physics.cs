@@ -91,7 +91,7 @@ public static class Physics
     // Moves the bodies, then tells both sides of each overlap that has just begun.
     internal static void Step()
     {
-        Engine.Live<Rigidbody>().ForEach(b => b.Step(Time.deltaTime));
+        Engine.Live<Rigidbody>().ForEach(b => b.Step(Time.fixedDeltaTime));
         List<Collider> all = Engine.Live<Collider>();
         HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
         for (int i = 0; i < all.Count; i++)
