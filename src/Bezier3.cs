@@ -14,12 +14,12 @@ public class Bezier3 {
     /// </summary>
     public virtual Vector3 GetPoint(float t) {
         float u = 1f - t;
-        float tt = u * u;
-        float uu = 2 * t * u;
-        float ttt = t * t;
+        float wa = u * u;
+        float wb = 2 * t * u;
+        float wc = t * t;
         return new Vector3(
-            a.x * tt + b.x * uu + c.x * ttt,
-            a.y * tt + b.y * uu + c.y * ttt,
-            a.z * tt + b.z * uu + c.z * ttt);
+            a.x * wa + b.x * wb + c.x * wc,
+            a.y * wa + b.y * wb + c.y * wc,
+            a.z * wa + b.z * wb + c.z * wc);
     }
 }
