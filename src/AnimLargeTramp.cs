@@ -14,8 +14,8 @@ public class AnimLargeTramp : MonoBehaviour {
         if (myTrigger.gameObject.name == "Cube") {
             SoundPlayer.PlaySound(audioJump.name);
             snowborder.animation.Play(animJump.name);
-            GameObject scoresTextPrefab = Instantiate(ScoresPrefab, new Vector3(0.5f, 0.5f, 0), Quaternion.identity) as GameObject;
-            scoresTextPrefab.GetComponent<ScoresTextScript>().Scores = Scores;
+            GameObject scoresText = Instantiate(ScoresPrefab, new Vector3(0.5f, 0.5f, 0), Quaternion.identity) as GameObject;
+            scoresText.GetComponent<ScoresTextScript>().Scores = Scores;
 
             ScoresCollector.Instance.Scores += Scores;
         }

@@ -46,11 +46,11 @@ public class Finish : MonoBehaviour {
             int TimeScores = (int)(totalTime * 200);
 
 
-            GameObject scoresTextPrefab = Instantiate(ScoresPrefab, 
+            GameObject scoresText = Instantiate(ScoresPrefab, 
                 new Vector3(0.5f, 0.5f, 0), Quaternion.identity) as GameObject;
             // Placed lower than the jump score text, at height 0.2 instead of 0.5.
-            scoresTextPrefab.transform.position = new Vector3(0.5f, 0.2f, 0);
-            scoresTextPrefab.GetComponent<ScoresTextScript>().Scores = TimeScores;
+            scoresText.transform.position = new Vector3(0.5f, 0.2f, 0);
+            scoresText.GetComponent<ScoresTextScript>().Scores = TimeScores;
 
             ScoresCollector.Instance.Scores += TimeScores;
 
