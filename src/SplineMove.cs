@@ -92,7 +92,7 @@ public class SplineMove : MonoBehaviour {
                 {
                     // Samples t = i / SpheresCount: 40 spheres give steps of 0.025, from 0 up to
                     // 0.975.
-                    spheres[i].transform.position = curve.GetPoint(i * 0.1f / (spheres.Length / 10f));
+                    spheres[i].transform.position = curve.GetPoint(i / (float)spheres.Length);
                 }
             }
 
@@ -136,7 +136,7 @@ public class SplineMove : MonoBehaviour {
         isPreviewEnabled = true;
         for (int i = 0; i < spheres.Length; i++)
         {
-            spheres[i].transform.position = curve.GetPoint(i * 0.1f / (spheres.Length / 10f));
+            spheres[i].transform.position = curve.GetPoint(i / (float)spheres.Length);
         }
     }
     public void HidePreview()
