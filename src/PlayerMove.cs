@@ -43,8 +43,7 @@ public class PlayerMove : MonoBehaviour {
 
    void Move() 
    {
-       float Horiz;
-       Horiz = Input.acceleration.x;
+       float Horiz = Input.acceleration.x;
 
         if (Application.isEditor){ Horiz = Input.GetAxis("Horizontal"); }
 
